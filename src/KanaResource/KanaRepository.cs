@@ -10,7 +10,7 @@ namespace SelvoTro.KanaPuddle.KanaResource
     /// and by romaji per syllabary, plus insertion-ordered lists and groups. Every add must update
     /// all indexes together.
     /// </summary>
-    public class KanaRepository
+    public class KanaRepository : IKanaRepository
     {
         private List<Kana> hiraganaList;
         private List<Kana> katakanaList;
