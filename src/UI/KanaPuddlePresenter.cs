@@ -113,7 +113,8 @@ namespace SelvoTro.KanaPuddle.UI
             // the constructor throws.
             try
             {
-                FontsManager.GetFontFamily(generalConfig.UserInterface.KanaFont);
+                if (FontsManager.GetFontFamily(generalConfig.UserInterface.KanaFont) == null)
+                    throw new FontsManagerException(string.Format(Resources.Ex_Fnt_FontNotInstalled, generalConfig.UserInterface.KanaFont));
             }
             catch (Exception ex)
             {
