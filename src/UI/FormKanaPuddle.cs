@@ -124,7 +124,7 @@ namespace SelvoTro.KanaPuddle.UI
             // 
             // FormKanaPuddle
             // 
-            this.ClientSize = new Size(640, 480);
+            this.ClientSize = new Size(800, 560);
             this.Controls.Add(this.panelRainDrop);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.toolStrip);
