@@ -214,14 +214,12 @@ namespace SelvoTro.KanaPuddle.Fonts
 
 			// Determine the growing direction of the font.
 			int direction;													// -1 = down, 1 = up
-			// Growing needs room in both width and height; shrinking starts only when both exceed
-			// the limit, and any mixed case keeps the 10-point font.
-			if (size.Width < maxSize.Width && size.Height < maxSize.Height)			// If there is place ...
+			// Growing needs room in both width and height; a text that overflows in either
+			// dimension shrinks the font.
+			if (size.Width <= maxSize.Width && size.Height <= maxSize.Height)			// If there is place ...
 				direction = 1;																// grow and find the biggest size.
-			else if (size.Width > maxSize.Width && size.Height > maxSize.Height)		// ... else ...
+			else																// ... else ...
 				direction = -1;																// reduce and find biggest size to fit.
-			else																// ... the font is just nice.
-				return font;
 
 			// Find the biggest font for the unit at row 0 (maybe on higher rows are smaller).
 			do
@@ -234,19 +232,24 @@ namespace SelvoTro.KanaPuddle.Fonts
 				// Verify some exit conditions.
 				if (direction < 0 && size.Width <= maxSize.Width && size.Height <= maxSize.Height)
 					break;
-				// When growing, the loop stops at the first size that reaches the limit in both
-				// dimensions, which may be a size that no longer fits.
-				if (direction > 0 && size.Width >= maxSize.Width && size.Height >= maxSize.Height)
+				// When growing, the first size that overflows in either dimension ends the search,
+				// and the last size that fitted is kept.
+				if (direction > 0 && (size.Width > maxSize.Width || size.Height > maxSize.Height))
+				{
+					initialFontSize--;
+					font.Dispose ();
+					font = new Font (fontFamily, initialFontSize);
 					break;
+				}
 			} while (true);
 
 			// Find the biggest font for the hole list of words.
 			for (int i = 1; i < texts.Length; i++)
 			{
 				size = g.MeasureString (texts[i], font);
-				// A text is skipped when either dimension fits; shrinking runs only when both
-				// width and height exceed the limit.
-				if (size.Width <= maxSize.Width || size.Height <= maxSize.Height)
+				// A text that fits in both dimensions is skipped; one that overflows in either
+				// dimension shrinks the font.
+				if (size.Width <= maxSize.Width && size.Height <= maxSize.Height)
 					continue;
 
 				do

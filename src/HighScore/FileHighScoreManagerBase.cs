@@ -172,9 +172,11 @@ namespace SelvoTro.KanaPuddle.HighScore
                 }
                 catch
                 {
-                    // The original exception is rethrown after restoring, and the outer catch then
+                    // The half-written file is removed and the backup, if a file existed before,
+                    // is restored; the original exception is then rethrown, and the outer catch
                     // wraps it.
-                    fileManager.RestoreFromBackUpFile();
+                    fileManager.RemoveFileIfExists(true);
+                    fileManager.RestoreFromBackUpFileIfExists();
                     fileManager.RemoveBackUpFileIfExists(true);
                     throw;
                 }

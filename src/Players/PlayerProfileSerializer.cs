@@ -281,7 +281,7 @@ namespace SelvoTro.KanaPuddle.Players
             // loads, while 2.4 or 3.0 is refused.
             if (version.Major > currentVersion.Major || (version.Major == currentVersion.Major && version.Minor > currentVersion.Minor))
             {
-                throw new InvalidPlayerProfileStreamException("");                
+                throw new InvalidPlayerProfileStreamException();                
             }
         }
 	}
