@@ -189,8 +189,8 @@ namespace SelvoTro.KanaPuddle.UI
         /// <summary>
         /// Called back by games during Initialize. The result array matches resourceIds position by
         /// position; for example [KanaRepository, GeneralConfig] returns [kanaRepository,
-        /// generalConfig]. Config returns the section named by the requester, which may be null if
-        /// that section is absent.
+        /// generalConfig]. Config returns the requester's section, created with its default values
+        /// and saved when the file lacks it.
         /// </summary>
         private object[] ProvideResources(IRainDrop requester, params RainDropResourceType[] resourceIds)
         {
@@ -208,7 +208,7 @@ namespace SelvoTro.KanaPuddle.UI
                         break;
 
                     case RainDropResourceType.Config:
-                        result[i] = config.GetSection(requester.ConfigSectionName);
+                        result[i] = GetOrCreateRainDropConfig(requester);
                         break;
 
                     case RainDropResourceType.KanaRepository:
@@ -405,7 +405,7 @@ namespace SelvoTro.KanaPuddle.UI
                 view.StatusText = gameController.StatusText != null ? gameController.StatusText : statusText;
                 view.MenuItemNewGameEnabled = true;
                 view.MenuItemStopGameEnabled = gameController.State != GameState.Stopped ? true : false;
-                view.MenuItemPauseGameEnabled = gameController.State == GameState.Running ? true : false;
+                view.MenuItemPauseGameEnabled = gameController.State != GameState.Stopped ? true : false;
             }
 
             RefreshWindowTitle();

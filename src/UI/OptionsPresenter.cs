@@ -131,6 +131,17 @@ namespace SelvoTro.KanaPuddle.UI
 
 		public void CancelClicked()
 		{
+			try
+			{
+				foreach (IOptionsPageUIController optionsUI in optionsUIs)
+				{
+					optionsUI.Clear();
+				}
+			}
+			catch (Exception ex)
+			{
+				view.DisplayError(ex);
+			}
 		}
 
 		public void ViewClosing()
