@@ -1,0 +1,144 @@
+using System.Configuration;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using SelvoTro.KanaPuddle.Examples.FindTheKana;
+using SelvoTro.KanaPuddle.HighScore;
+using SelvoTro.KanaPuddle.KanaResource;
+using SelvoTro.KanaPuddle.RainDrops;
+using SelvoTro.KanaPuddle.UI;
+using SelvoTro.KanaPuddle.UIControls;
+using Xunit;
+
+namespace SelvoTro.KanaPuddle.Tests
+{
+    /// <summary>
+    /// The example rain drop played through the main window, with Hanako as the player.
+    /// </summary>
+    public class GameTests : ProgramTestBase
+    {
+        private readonly FormKanaPuddle form;
+        private readonly IGameController game;
+        private readonly ToolStripMenuItem newGame;
+        private readonly ToolStripMenuItem pause;
+        private readonly ToolStripMenuItem stop;
+        private readonly ToolStripStatusLabel status;
+
+        public GameTests()
+        {
+            form = StartProgram();
+            ChoosePlayer(form, "Hanako");
+            RainDropItem(form, "Find the Kana").PerformClick();
+
+            game = ((IRainDrop) RainDropItem(form, "Find the Kana").Tag).GameController;
+            newGame = Field<ToolStripMenuItem>(form, "menuItemNewGame");
+            pause = Field<ToolStripMenuItem>(form, "menuItemPauseGame");
+            stop = Field<ToolStripMenuItem>(form, "menuItemStopGame");
+            status = Field<ToolStripStatusLabel>(form, "statusLabelText");
+        }
+
+        [Fact]
+        public void CommandsAndStatusFollowTheGame()
+        {
+            newGame.PerformClick();
+            Assert.Equal(GameState.Running, game.State);
+            Assert.True(pause.Enabled && stop.Enabled);
+            Assert.StartsWith("Find '", status.Text);
+
+            pause.PerformClick();
+            Assert.Equal(GameState.Paused, game.State);
+            Assert.Equal("Paused.", status.Text);
+
+            RainDropItem(form, "Second").PerformClick();
+            RainDropItem(form, "Find the Kana").PerformClick();
+            Assert.True(pause.Enabled);
+            pause.PerformClick();
+            Assert.Equal(GameState.Running, game.State);
+
+            WhileModal(() => stop.PerformClick(), Answer(DialogResult.No));
+            Assert.Equal(GameState.Running, game.State);
+            WhileModal(() => stop.PerformClick(), Answer(DialogResult.Yes));
+            Assert.Equal(GameState.Stopped, game.State);
+            Assert.False(pause.Enabled || stop.Enabled);
+            Assert.True(newGame.Enabled);
+        }
+
+        [Fact]
+        public void GamesPauseWhenADialogOpensOrTheWindowIsLeft()
+        {
+            newGame.PerformClick();
+            WhileModal(() => Field<ToolStripMenuItem>(form, "menuItemAbout").PerformClick(), dialog => dialog.Close());
+            Assert.Equal(GameState.Paused, game.State);
+
+            pause.PerformClick();
+            Presenter(form).WindowDeactivated();
+            Assert.Equal(GameState.Paused, game.State);
+        }
+
+        /// <summary>
+        /// Two kana, one wrong click and two right ones: the game ends with a score of 1, the high
+        /// score window opens on the new row, and the row is read back from the file.
+        /// </summary>
+        [Fact]
+        public void AWonGameOpensTheHighScoreOnItsRowAndIsSaved()
+        {
+            FindTheKanaConfigurationSection section = (FindTheKanaConfigurationSection)
+                Field<Configuration>(Presenter(form), "config").GetSection("findTheKana");
+            section.Kana.Clear();
+            section.Kana.Add(0x3042);
+            section.Kana.Add(0x304B);
+            KanaRepository repository = Field<KanaRepository>(Presenter(form), "kanaRepository");
+            Kana a = repository.GetKana(0x3042);
+            Kana ka = repository.GetKana(0x304B);
+            newGame.PerformClick();
+            KanaBoard board = (KanaBoard) Field<Panel>(form, "panelRainDrop").Controls[0];
+            DataGridView grid = null;
+
+            Click(board, Wanted(a, ka) == a ? ka : a);
+            Click(board, Wanted(a, ka));
+            WhileModal(() => Click(board, Wanted(a, ka)),
+                       dialog =>
+                       {
+                           grid = (DataGridView) Field<Panel>(dialog, "panelPageContent").Controls[0];
+                           dialog.Close();
+                       });
+
+            Assert.Equal(GameState.Stopped, game.State);
+            Assert.Equal("Hanako", grid.Rows[0].Cells[1].Value);
+            Assert.Equal(1, grid.Rows[0].Cells[2].Value);
+            Assert.Equal(System.Drawing.Color.Gold, grid.Rows[0].DefaultCellStyle.BackColor);
+
+            FindTheKanaHighScoreManager reloaded = new FindTheKanaHighScoreManager("findthekana.highscore");
+            reloaded.Load();
+            HighScoreItem best = reloaded.GetTable(FindTheKanaGame.HIGH_SCORE_TABLE_NAME)[0];
+            Assert.Equal("Hanako", best.Name);
+            Assert.Equal(1, best.Score);
+        }
+
+        [Fact]
+        public void HighScoreWindowHasAPagePerRainDropWithTheCurrentOneSelected()
+        {
+            TreeView contents = null;
+
+            WhileModal(() => Field<ToolStripMenuItem>(form, "menuItemHighScore").PerformClick(),
+                       dialog =>
+                       {
+                           contents = Field<TreeView>(dialog, "treeViewTableOfContent");
+                           dialog.Close();
+                       });
+
+            Assert.Equal(2, contents.Nodes.Count);
+            Assert.Same(((IRainDrop) RainDropItem(form, "Find the Kana").Tag).HighScoreUIController, contents.SelectedNode.Tag);
+        }
+
+        private Kana Wanted(Kana a, Kana ka)
+        {
+            return Regex.Match(status.Text, "Find '([a-z]+)'").Groups[1].Value == "a" ? a : ka;
+        }
+
+        private static void Click(KanaBoard board, Kana kana)
+        {
+            Call(board, typeof(KanaBoard), "OnStoneClicked", new KanaBoard.StoneClickedEventArgs(kana));
+        }
+    }
+}
