@@ -265,9 +265,10 @@ namespace SelvoTro.KanaPuddle.UI
                         throw new KanaPuddleException(string.Format("Default configuration object returned by Rain Drop '{0}' is null.", rainDrop.About.Name));
 
                     // The save writes the new default section to disk, so later runs find it
-                    // instead of creating it again.
+                    // instead of creating it again. Full, because Mono's other modes drop the
+                    // sections that were read but not changed.
                     config.Sections.Add(rainDrop.ConfigSectionName, rainDropConfig);
-                    config.Save();
+                    config.Save(ConfigurationSaveMode.Full);
                 }
 
                 return rainDropConfig;

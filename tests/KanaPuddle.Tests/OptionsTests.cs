@@ -96,6 +96,8 @@ namespace SelvoTro.KanaPuddle.Tests
                        });
 
             Assert.Equal(new[] { 0x3042 }, SavedKana());
+            Assert.NotNull(OpenConfig().GetSection("second"));
+            Assert.Equal("IPAGothic", KanaPuddleConfigurationSection.GetSection(OpenConfig()).UserInterface.KanaFont);
         }
 
         private int[] SavedKana()

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
+using SelvoTro.KanaPuddle.Config.FileConfig;
 using SelvoTro.KanaPuddle.Examples.FindTheKana;
 using SelvoTro.KanaPuddle.RainDrops;
 using SelvoTro.KanaPuddle.UI;
@@ -16,9 +18,11 @@ namespace SelvoTro.KanaPuddle.Tests
         {
             StartProgram();
 
-            FindTheKanaConfigurationSection section = (FindTheKanaConfigurationSection) OpenConfig().GetSection("findTheKana");
+            Configuration saved = OpenConfig();
+            FindTheKanaConfigurationSection section = (FindTheKanaConfigurationSection) saved.GetSection("findTheKana");
             Assert.Equal(15, section.Kana.Count);
             Assert.Equal(0x3042, section.Kana.GetAllValues()[0]);
+            Assert.Equal("IPAGothic", KanaPuddleConfigurationSection.GetSection(saved).UserInterface.KanaFont);
         }
 
         [Fact]
