@@ -69,7 +69,17 @@ namespace SelvoTro.KanaPuddle.Examples.FindTheKana
 
         public void StartNewGame()
         {
+            StopGame(true);
+            if (game.GameState != GameState.Stopped)
+                return;
+
             LoadKana();
+            if (remainingKana.Count == 0)
+            {
+                SetStatusText("There is no kana to find: choose some on the Find the Kana options page.");
+                return;
+            }
+
             wantedKana = null;
             game.StartNewGame();
             AskForNextKana();
@@ -106,7 +116,8 @@ namespace SelvoTro.KanaPuddle.Examples.FindTheKana
         }
 
         /// <summary>
-        /// A running game keeps its kana; the new ones are shown once it is stopped.
+        /// A stopped game shows the new kana at once; a running or paused one keeps its board until
+        /// the next New game.
         /// </summary>
         public void OptionsChanged()
         {

@@ -82,21 +82,16 @@ namespace SelvoTro.KanaPuddle.Tests
         [Fact]
         public void AWonGameOpensTheHighScoreOnItsRowAndIsSaved()
         {
-            FindTheKanaConfigurationSection section = (FindTheKanaConfigurationSection)
-                Field<Configuration>(Presenter(form), "config").GetSection("findTheKana");
-            section.Kana.Clear();
-            section.Kana.Add(0x3042);
-            section.Kana.Add(0x304B);
             KanaRepository repository = Field<KanaRepository>(Presenter(form), "kanaRepository");
             Kana a = repository.GetKana(0x3042);
             Kana ka = repository.GetKana(0x304B);
+            UseKana(0x3042, 0x304B);
             newGame.PerformClick();
-            KanaBoard board = (KanaBoard) Field<Panel>(form, "panelRainDrop").Controls[0];
             DataGridView grid = null;
 
-            Click(board, Wanted(a, ka) == a ? ka : a);
-            Click(board, Wanted(a, ka));
-            WhileModal(() => Click(board, Wanted(a, ka)),
+            Click(Board, Wanted(a, ka) == a ? ka : a);
+            Click(Board, Wanted(a, ka));
+            WhileModal(() => Click(Board, Wanted(a, ka)),
                        dialog =>
                        {
                            grid = (DataGridView) Field<Panel>(dialog, "panelPageContent").Controls[0];
@@ -116,6 +111,47 @@ namespace SelvoTro.KanaPuddle.Tests
         }
 
         [Fact]
+        public void NewGameDuringAGameAsksBeforeStoppingIt()
+        {
+            KanaRepository repository = Field<KanaRepository>(Presenter(form), "kanaRepository");
+            Kana a = repository.GetKana(0x3042);
+            Kana ka = repository.GetKana(0x304B);
+            UseKana(0x3042, 0x304B);
+            newGame.PerformClick();
+            string asked = status.Text;
+            string question = null;
+
+            WhileModal(() => newGame.PerformClick(),
+                       dialog =>
+                       {
+                           question = MessageText(dialog);
+                           dialog.DialogResult = DialogResult.No;
+                       });
+            Assert.Equal("Stop the current game?", question);
+            Assert.Equal(GameState.Running, game.State);
+            Assert.Equal(asked, status.Text);
+            Assert.Equal(2, Board.StoneCount);
+            Click(Board, Wanted(a, ka));
+            Assert.EndsWith("Score: 1", status.Text);
+
+            WhileModal(() => newGame.PerformClick(), Answer(DialogResult.Yes));
+            Assert.Equal(GameState.Running, game.State);
+            Click(Board, Wanted(a, ka));
+            Assert.EndsWith("Score: 1", status.Text);
+        }
+
+        [Fact]
+        public void NewGameWithNoKanaChosenDoesNotStart()
+        {
+            UseKana();
+
+            WhileModal(() => newGame.PerformClick());
+
+            Assert.Equal(GameState.Stopped, game.State);
+            Assert.Contains("options page", status.Text);
+        }
+
+        [Fact]
         public void HighScoreWindowHasAPagePerRainDropWithTheCurrentOneSelected()
         {
             TreeView contents = null;
@@ -129,6 +165,20 @@ namespace SelvoTro.KanaPuddle.Tests
 
             Assert.Equal(2, contents.Nodes.Count);
             Assert.Same(((IRainDrop) RainDropItem(form, "Find the Kana").Tag).HighScoreUIController, contents.SelectedNode.Tag);
+        }
+
+        private KanaBoard Board
+        {
+            get { return (KanaBoard) Field<Panel>(form, "panelRainDrop").Controls[0]; }
+        }
+
+        private void UseKana(params int[] codes)
+        {
+            FindTheKanaConfigurationSection section = (FindTheKanaConfigurationSection)
+                Field<Configuration>(Presenter(form), "config").GetSection("findTheKana");
+            section.Kana.Clear();
+            foreach (int code in codes)
+                section.Kana.Add(code);
         }
 
         private Kana Wanted(Kana a, Kana ka)
