@@ -23,6 +23,8 @@ namespace SelvoTro.KanaPuddle.Tests
         private readonly ToolStripMenuItem pause;
         private readonly ToolStripMenuItem stop;
         private readonly ToolStripStatusLabel status;
+        private readonly Kana a;
+        private readonly Kana ka;
 
         public GameTests()
         {
@@ -35,6 +37,9 @@ namespace SelvoTro.KanaPuddle.Tests
             pause = Field<ToolStripMenuItem>(form, "menuItemPauseGame");
             stop = Field<ToolStripMenuItem>(form, "menuItemStopGame");
             status = Field<ToolStripStatusLabel>(form, "statusLabelText");
+            KanaRepository repository = Field<KanaRepository>(Presenter(form), "kanaRepository");
+            a = repository.GetKana(0x3042);
+            ka = repository.GetKana(0x304B);
         }
 
         [Fact]
@@ -82,16 +87,13 @@ namespace SelvoTro.KanaPuddle.Tests
         [Fact]
         public void AWonGameOpensTheHighScoreOnItsRowAndIsSaved()
         {
-            KanaRepository repository = Field<KanaRepository>(Presenter(form), "kanaRepository");
-            Kana a = repository.GetKana(0x3042);
-            Kana ka = repository.GetKana(0x304B);
             UseKana(0x3042, 0x304B);
             newGame.PerformClick();
             DataGridView grid = null;
 
-            Click(Board, Wanted(a, ka) == a ? ka : a);
-            Click(Board, Wanted(a, ka));
-            WhileModal(() => Click(Board, Wanted(a, ka)),
+            Click(Board, Wanted() == a ? ka : a);
+            Click(Board, Wanted());
+            WhileModal(() => Click(Board, Wanted()),
                        dialog =>
                        {
                            grid = (DataGridView) Field<Panel>(dialog, "panelPageContent").Controls[0];
@@ -113,9 +115,6 @@ namespace SelvoTro.KanaPuddle.Tests
         [Fact]
         public void NewGameDuringAGameAsksBeforeStoppingIt()
         {
-            KanaRepository repository = Field<KanaRepository>(Presenter(form), "kanaRepository");
-            Kana a = repository.GetKana(0x3042);
-            Kana ka = repository.GetKana(0x304B);
             UseKana(0x3042, 0x304B);
             newGame.PerformClick();
             string asked = status.Text;
@@ -131,12 +130,12 @@ namespace SelvoTro.KanaPuddle.Tests
             Assert.Equal(GameState.Running, game.State);
             Assert.Equal(asked, status.Text);
             Assert.Equal(2, Board.StoneCount);
-            Click(Board, Wanted(a, ka));
+            Click(Board, Wanted());
             Assert.EndsWith("Score: 1", status.Text);
 
             WhileModal(() => newGame.PerformClick(), Answer(DialogResult.Yes));
             Assert.Equal(GameState.Running, game.State);
-            Click(Board, Wanted(a, ka));
+            Click(Board, Wanted());
             Assert.EndsWith("Score: 1", status.Text);
         }
 
@@ -181,7 +180,7 @@ namespace SelvoTro.KanaPuddle.Tests
                 section.Kana.Add(code);
         }
 
-        private Kana Wanted(Kana a, Kana ka)
+        private Kana Wanted()
         {
             return Regex.Match(status.Text, "Find '([a-z]+)'").Groups[1].Value == "a" ? a : ka;
         }
