@@ -224,15 +224,15 @@ namespace SelvoTro.KanaPuddle.HighScore
         }
 
         /// <summary>
-        /// Returns true for an empty table, or when the score is strictly greater than the last
-        /// entry; equal scores do not qualify.
+        /// Returns true while the table has free rows, or when the score is strictly greater than
+        /// the last entry; in a full table equal scores do not qualify.
         /// </summary>
         public bool CheckInsert(TItem item, string highScoreTableName)
         {
             HighScoreTable<TItem> highScoreTable = highScoreTables[highScoreTableName];
             TItem lastItem = highScoreTable.GetLastItem();
 
-            return lastItem == null || item.Score > lastItem.Score;
+            return lastItem == null || highScoreTable.Count < highScoreTable.MaxCount || item.Score > lastItem.Score;
         }
     }
 }

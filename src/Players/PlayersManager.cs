@@ -77,9 +77,13 @@ namespace SelvoTro.KanaPuddle.Players
         public void ReloadPlayers()
         {
             PlayerProfileList loadedPlayers = LoadPlayers(PLAYERS_FILE_NAME);
-            // Unsaved additions and removals are discarded.
+            // Unsaved additions and removals are discarded. The current player becomes its reloaded
+            // profile, or none when the file no longer holds it.
             players = loadedPlayers ?? new PlayerProfileList();
             listIsModified = false;
+
+            if (currentPlayer != null)
+                currentPlayer = players.Find(delegate(PlayerProfile player) { return player.Id == currentPlayer.Id; });
         }
 
         public PlayerProfile[] GetPlayers()

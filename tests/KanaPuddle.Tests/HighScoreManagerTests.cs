@@ -21,6 +21,16 @@ namespace SelvoTro.KanaPuddle.Tests
             Assert.False(File.Exists("scores.bak"));
         }
 
+        [Fact]
+        public void ALowerScoreQualifiesWhileTheTableHasFreeRows()
+        {
+            FailingManager manager = new FailingManager();
+            manager.LoadOrDefault();
+            manager.InsertItem(new HighScoreItem("Hanako", 5), "table");
+
+            Assert.True(manager.CheckInsert(new HighScoreItem("Taro", 3), "table"));
+        }
+
         private class FailingManager : FileHighScoreManagerBase<HighScoreItem>
         {
             public FailingManager()

@@ -55,6 +55,19 @@ namespace SelvoTro.KanaPuddle.Tests
         }
 
         [Fact]
+        public void AReloadKeepsTheCurrentPlayerInTheList()
+        {
+            PlayersManager manager = new PlayersManager();
+            manager.AddPlayer(new PlayerProfile("Hanako"));
+            manager.Save();
+            manager.CurrentPlayer = manager.GetPlayers()[0];
+
+            manager.ReloadPlayers();
+
+            Assert.True(manager.Contains(manager.CurrentPlayer));
+        }
+
+        [Fact]
         public void APlayersFileOfANewerVersionIsRefusedWithAMessage()
         {
             byte[] data = Encoding.UTF8.GetBytes("<kanaPuddle version=\"99.0\"><players /></kanaPuddle>");
