@@ -15,6 +15,7 @@ namespace SelvoTro.KanaPuddle.UI
         private readonly KanaTableController controller;
         private KanaRepository kanaRepository;
         private FontFamily fontFamily;
+        private Font kanaFont;
 
         public KanaTableController Controller
         {
@@ -304,10 +305,14 @@ namespace SelvoTro.KanaPuddle.UI
         }
 
         /// <summary>
-        /// All six charts get the same Font instance, so their glyph sizes always match.
+        /// All six charts get the same Font instance, so their glyph sizes always match. The font
+        /// that they showed before is disposed once none of them uses it.
         /// </summary>
         private void SetKanaFont(Font font)
         {
+            Font previousFont = kanaFont;
+            kanaFont = font;
+
             view.HiraganaLeftKanaFont = font;
             view.HiraganaRightKanaFont = font;
             view.HiraganaExLeftKanaFont = font;
@@ -315,6 +320,9 @@ namespace SelvoTro.KanaPuddle.UI
             view.KatakanaLeftKanaFont = font;
             view.KatakanaRightKanaFont = font;
             view.KatakanaExLeftKanaFont = font;
+
+            if (previousFont != null)
+                previousFont.Dispose();
         }
 
         private void ShowRomajiLabel()

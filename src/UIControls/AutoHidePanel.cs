@@ -39,6 +39,17 @@ namespace SelvoTro.KanaPuddle.UIControls
             this.timer = new System.Threading.Timer(timer_Elapsed);
         }
 
+        /// <summary>
+        /// The timer goes with the panel, so no pending hide can reach a disposed control.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                timer.Dispose();
+
+            base.Dispose(disposing);
+        }
+
         private void timer_Elapsed(object o)
         {
             HideMe();

@@ -36,6 +36,10 @@ namespace SelvoTro.KanaPuddle.UIControls
         private object kanaLock = new object();
 
         private Random rand = new Random();
+        /// <summary>
+        /// The random number drawn for each stone before a shuffle; CompareStoneByRandom sorts by it.
+        /// </summary>
+        private Dictionary<Control, int> randomOrder = new Dictionary<Control, int>();
 
         private Size stoneSize = new Size(50, 50);
         private bool autoArangeStones = false;
@@ -336,16 +340,16 @@ namespace SelvoTro.KanaPuddle.UIControls
         }
 
         /// <summary>
-        /// Gives a random answer per pair to shuffle with List.Sort. Returning 0 for the same stone
-        /// keeps Sort from seeing an item compare unequal to itself.
+        /// Shuffles with List.Sort by the number drawn for each stone, so every pair gets the same
+        /// answer each time it is compared. Returning 0 for the same stone keeps Sort from seeing an
+        /// item compare unequal to itself.
         /// </summary>
         private int CompareStoneByRandom(Control stone1, Control stone2)
         {
             if (stone1 == stone2)
                 return 0;
 
-            // rand.Next(3) yields 0, 1 or 2, so the result is -1, 0 or +1.
-            return rand.Next(3) - 1;
+            return randomOrder[stone1].CompareTo(randomOrder[stone2]);
         }
 
         #endregion //ordering
@@ -581,11 +585,14 @@ namespace SelvoTro.KanaPuddle.UIControls
 
                             try
                             {
-                                // Errors thrown by StoneClicked subscribers are swallowed so they
+                                // Errors thrown by StoneClicked subscribers are shown here, so they
                                 // never reach the drag handling.
                                 OnStoneClicked(new StoneClickedEventArgs(kana));
                             }
-                            catch { }
+                            catch (Exception ex)
+                            {
+                                DisplayError(ex);
+                            }
                         }
                     }
                 }
@@ -722,6 +729,9 @@ namespace SelvoTro.KanaPuddle.UIControls
             {
                 // The shuffle sets the order; the grid modes then lay stones out in it, while free
                 // placement ignores the order and scatters them.
+                randomOrder.Clear();
+                foreach (Control stone in stoneList)
+                    randomOrder[stone] = rand.Next();
                 stoneList.Sort(CompareStoneByRandom);
                 if (autoArangeStones || alignStonesToGrid)
                 {

@@ -452,14 +452,14 @@ namespace SelvoTro.KanaPuddle.UIControls
                     }
                 }
 
-                // Exceptions thrown by subscribers are discarded, so they never escape the tree's
-                // event.
+                // Exceptions thrown by subscribers are shown, so they never escape the tree's event.
                 try
                 {
                     OnDataChanged(new DataChangedEventArgs());
                 }
-                catch
+                catch (Exception ex)
                 {
+                    DisplayError(ex);
                 }
             }
         }

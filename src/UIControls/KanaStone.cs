@@ -45,6 +45,12 @@ namespace SelvoTro.KanaPuddle.UIControls
             base.Dispose(disposing);
         }
 
+        protected override void OnForeColorChanged(System.EventArgs e)
+        {
+            invalidPaintResources = true;
+            base.OnForeColorChanged(e);
+        }
+
         private void CreatePaintResources()
         {
             // Disposes any previous brush and pen first, so rebuilding them doesn't leave GDI+
@@ -102,6 +108,7 @@ namespace SelvoTro.KanaPuddle.UIControls
                 format.LineAlignment = StringAlignment.Center;
 
                 g.DrawString(kana.KanaAsString(), Font, kanaBrush, ClientRectangle, format);
+                format.Dispose();
             }
 
             base.OnPaint(e);

@@ -151,13 +151,21 @@ namespace SelvoTro.KanaPuddle.UIControls
 
                 if (kanaStringFormat != null)
                     kanaStringFormat.Dispose();
-                if (kanaFont != null)
+                // The default or inherited control font is shared, so only a font of its own is
+                // disposed.
+                if (kanaFont != null && kanaFont != Font && kanaFont != DefaultFont)
                     kanaFont.Dispose();
                 if (romajiStringFormat != null)
                     romajiStringFormat.Dispose();
             }
 
             base.Dispose(disposing);
+        }
+
+        protected override void OnForeColorChanged(EventArgs e)
+        {
+            invalidPaintResources = true;
+            base.OnForeColorChanged(e);
         }
 
         /// <summary>

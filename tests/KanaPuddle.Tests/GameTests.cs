@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using SelvoTro.KanaPuddle.Examples.FindTheKana;
 using SelvoTro.KanaPuddle.HighScore;
@@ -164,6 +167,64 @@ namespace SelvoTro.KanaPuddle.Tests
 
             Assert.Equal(2, contents.Nodes.Count);
             Assert.Same(((IRainDrop) RainDropItem(form, "Find the Kana").Tag).HighScoreUIController, contents.SelectedNode.Tag);
+        }
+
+        /// <summary>
+        /// A fair shuffle of three stones leaves them as they were once in six times.
+        /// </summary>
+        [Fact]
+        public void TheRandomArrangementShufflesTheStonesFairly()
+        {
+            UseKana(0x3042, 0x304B, 0x3055);
+            newGame.PerformClick();
+            List<Control> stones = Field<List<Control>>(Board, "stoneList");
+            ToolStripMenuItem random = Field<ToolStripMenuItem>(Board, "randomToolStripMenuItem");
+            int unchanged = 0;
+
+            for (int i = 0; i < 1200; i++)
+            {
+                Control[] before = stones.ToArray();
+                random.PerformClick();
+                if (stones[0] == before[0] && stones[1] == before[1])
+                    unchanged++;
+            }
+
+            Assert.InRange(unchanged, 150, 250);
+        }
+
+        [Fact]
+        public void AKanaStoneDrawsInItsNewForeColor()
+        {
+            using (KanaStone stone = new KanaStone())
+            using (Bitmap bitmap = new Bitmap(40, 40))
+            {
+                stone.Size = bitmap.Size;
+                stone.Kana = a;
+                stone.DrawToBitmap(bitmap, new Rectangle(Point.Empty, stone.Size));
+                stone.ForeColor = Color.Red;
+                stone.DrawToBitmap(bitmap, new Rectangle(Point.Empty, stone.Size));
+
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
+            }
+        }
+
+        /// <summary>
+        /// A pending hide that fired on the closed panel would end the program from the timer's thread.
+        /// </summary>
+        [Fact]
+        public void AnAutoHidePanelClosedBeforeItsTimeoutLetsTheProgramRunOn()
+        {
+            AutoHidePanel panel = new AutoHidePanel(100);
+            using (Form owner = new Form())
+            {
+                owner.Controls.Add(panel);
+                owner.Show();
+                panel.DisplayWithTimeout();
+            }
+
+            Thread.Sleep(500);
+            Application.DoEvents();
+            Assert.True(panel.IsDisposed);
         }
 
         private KanaBoard Board

@@ -51,6 +51,14 @@ namespace SelvoTro.KanaPuddle.Tests
                 Assert.False(Field<KanaTableGrid>(tables[0], grid).DisplayRomaji);
         }
 
+        [Fact]
+        public void AGridWithTheDefaultFontLeavesItInUseWhenDisposed()
+        {
+            new KanaTableGrid().Dispose();
+
+            Assert.True(Control.DefaultFont.GetHeight() > 0);
+        }
+
         /// <summary>
         /// Boxes that a text first overflows in one dimension only, or that a later text overflows.
         /// </summary>
