@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.IO;
 using SelvoTro.KanaPuddle.Properties;
-using SelvoTro.KanaPuddle.Versioning;
 using System.Collections.Generic;
 
 namespace SelvoTro.KanaPuddle.Fonts

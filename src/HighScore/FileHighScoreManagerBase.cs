@@ -3,7 +3,6 @@ namespace SelvoTro.KanaPuddle.HighScore
     using System;
     using System.IO;
     using System.Security.Cryptography;
-    using System.Xml.Serialization;
     using Utils;
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using SelvoTro.KanaPuddle.RainDrops;
-using SelvoTro.KanaPuddle.Config.FileConfig;
 using SelvoTro.KanaPuddle.Properties;
 
 namespace SelvoTro.KanaPuddle.UI

@@ -77,7 +77,7 @@ namespace SelvoTro.KanaPuddle.UI
             Assembly assembly = Assembly.GetExecutingAssembly();
             assembly.GetName();
 
-            baseWindowTitle = string.Format("{0} {1}", Utils.AssemblyUtil.GetAssemblyTitle(assembly), Utils.AssemblyUtil.GetAssemblyInformationalVersion(assembly));
+            baseWindowTitle = string.Format("{0} {1}", AssemblyUtil.GetAssemblyTitle(assembly), AssemblyUtil.GetAssemblyInformationalVersion(assembly));
         }
 
         private void InitializeFonts()

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 
 using System.Windows.Forms;
-using SelvoTro.KanaPuddle.Properties;
 using SelvoTro.KanaPuddle.KanaResource;
 
 namespace SelvoTro.KanaPuddle.UIControls

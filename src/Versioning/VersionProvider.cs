@@ -1,6 +1,5 @@
 using System;
 using System.Xml.XPath;
-using SelvoTro.KanaPuddle;
 using SelvoTro.KanaPuddle.Properties;
 using SelvoTro.KanaPuddle.Utils;
 
