@@ -94,8 +94,7 @@ namespace SelvoTro.KanaPuddle.HighScore
             if (itemList.Count <= 0)
                 return null;
 
-            T item = itemList[itemList.Count - 1];
-            return item;
+            return itemList[itemList.Count - 1];
         }
 
         /// <summary>

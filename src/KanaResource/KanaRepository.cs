@@ -418,9 +418,7 @@ namespace SelvoTro.KanaPuddle.KanaResource
             if (romaji.Length == 0)
                 throw new ArgumentException(Resources.Ex_RomajiIsEmptyString, "romaji");
 
-            bool contains = hiraganaByRomaji.ContainsKey(romaji) || katakanaByRomaji.ContainsKey(romaji);
-
-            return contains;
+            return hiraganaByRomaji.ContainsKey(romaji) || katakanaByRomaji.ContainsKey(romaji);
         }
 
         public bool ContainsRomaji(KanaType kanaType, string romaji)

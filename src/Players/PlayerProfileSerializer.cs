@@ -20,8 +20,7 @@ namespace SelvoTro.KanaPuddle.Players
 			{
                 // The assembly version is written into every saved file. On loading, files whose
                 // major.minor is newer than this version are refused.
-                Version version = Assembly.GetExecutingAssembly().GetName().Version;
-                return version;
+                return Assembly.GetExecutingAssembly().GetName().Version;
 			}
 		}
 

@@ -102,7 +102,7 @@ namespace SelvoTro.KanaPuddle.UI
                         // The panel holds one page at a time, so the previous page is removed
                         // before the new one is docked.
                         panelPageContent.Controls.Clear();
-                        panelPageContent.Controls.Add((Control) control);
+                        panelPageContent.Controls.Add(control);
                     }
                 }
                 else

@@ -75,7 +75,6 @@ namespace SelvoTro.KanaPuddle.UI
         private void InitializeBaseWindowTitle()
         {
             Assembly assembly = Assembly.GetExecutingAssembly();
-            assembly.GetName();
 
             baseWindowTitle = string.Format("{0} {1}", AssemblyUtil.GetAssemblyTitle(assembly), AssemblyUtil.GetAssemblyInformationalVersion(assembly));
         }
@@ -405,8 +404,8 @@ namespace SelvoTro.KanaPuddle.UI
 
                 view.StatusText = gameController.StatusText != null ? gameController.StatusText : statusText;
                 view.MenuItemNewGameEnabled = true;
-                view.MenuItemStopGameEnabled = gameController.State != GameState.Stopped ? true : false;
-                view.MenuItemPauseGameEnabled = gameController.State != GameState.Stopped ? true : false;
+                view.MenuItemStopGameEnabled = gameController.State != GameState.Stopped;
+                view.MenuItemPauseGameEnabled = gameController.State != GameState.Stopped;
             }
 
             RefreshWindowTitle();

@@ -34,8 +34,7 @@ namespace SelvoTro.KanaPuddle.UI
                     throw new ArgumentNullException("value");
 
                 fontFamily = value;
-                Font font = CreateFont(fontFamily);
-                SetKanaFont(font);
+                SetKanaFont(CreateFont(fontFamily));
             }
         }
 
@@ -70,8 +69,7 @@ namespace SelvoTro.KanaPuddle.UI
         {
             using (Graphics graphics = view.GetGraphics())
             {
-                Font font = FontsManager.CreateBiggestFont(graphics, fontFamily, kanaRepository.GetAllKanaAsStrings(), new Size(50, 50));
-                return font;
+                return FontsManager.CreateBiggestFont(graphics, fontFamily, kanaRepository.GetAllKanaAsStrings(), new Size(50, 50));
             }
         }
 
@@ -86,8 +84,7 @@ namespace SelvoTro.KanaPuddle.UI
             {
                 // The font is applied before the kana are assigned, so the charts never show
                 // characters in the wrong size.
-                Font font = CreateFont(fontFamily);
-                SetKanaFont(font);
+                SetKanaFont(CreateFont(fontFamily));
 
                 DisplayKana();
             }

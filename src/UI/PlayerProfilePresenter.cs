@@ -96,7 +96,6 @@ namespace SelvoTro.KanaPuddle.UI
                     playersManager.AddPlayer(newPlayerProfile);
                     listIsModified = true;
 
-                    new PlayerProfileGuiItem(newPlayerProfile);
                     view.AddPlayer(newPlayerProfile);
                     view.SelectedPlayer = newPlayerProfile;
 

@@ -196,8 +196,7 @@ namespace SelvoTro.KanaPuddle.UIControls
         {
             if (InvokeRequired)
             {
-                DisplayErrorDelegate del = new DisplayErrorDelegate(DisplayError);
-                this.Invoke(del, new object[] { ex });
+                this.Invoke(new DisplayErrorDelegate(DisplayError), new object[] { ex });
                 return;
             }
 
@@ -208,8 +207,7 @@ namespace SelvoTro.KanaPuddle.UIControls
         {
             if (InvokeRequired)
             {
-                DisplayErrorMessageDelegate del = new DisplayErrorMessageDelegate(DisplayErrorMessage);
-                this.Invoke(del, new object[] { message });
+                this.Invoke(new DisplayErrorMessageDelegate(DisplayErrorMessage), new object[] { message });
                 return;
             }
 
@@ -220,8 +218,7 @@ namespace SelvoTro.KanaPuddle.UIControls
         {
             if (InvokeRequired)
             {
-                DisplayMessageDelegate del = new DisplayMessageDelegate(DisplayMessage);
-                this.Invoke(del, new object[] { message });
+                this.Invoke(new DisplayMessageDelegate(DisplayMessage), new object[] { message });
                 return;
             }
 

@@ -58,8 +58,7 @@ namespace SelvoTro.KanaPuddle.Versioning
             Version releasedVersion = newestVersion.Version;
             // Version comparison is field by field, e.g. 1.2.10 against 1.2.9 gives a positive
             // value.
-            int delta = releasedVersion.CompareTo(currentVersion);
-            return delta;
+            return releasedVersion.CompareTo(currentVersion);
         }
     }
 }
