@@ -332,7 +332,7 @@ namespace SelvoTro.KanaPuddle.UI
 			{
 				// If the user clicked on an item...
 				int index = listBoxProfiles.IndexFromPoint(e.Location);
-				if (index != -1)
+				if (index != ListBox.NoMatches)
 				{
 					presenter.SelectClicked();
 				}

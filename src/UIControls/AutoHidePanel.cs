@@ -72,11 +72,11 @@ namespace SelvoTro.KanaPuddle.UIControls
         {
             // Stops any pending hide before showing the panel, so an earlier timeout cannot hide
             // it early.
-            timer.Change(-1, -1);
+            timer.Change(Timeout.Infinite, Timeout.Infinite);
 
             Visible = true;
-            // A period of -1 makes the timer fire once.
-            timer.Change(autoHideInterval, -1);
+            // An infinite period makes the timer fire once.
+            timer.Change(autoHideInterval, Timeout.Infinite);
         }
     }
 }
