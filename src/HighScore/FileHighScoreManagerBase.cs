@@ -108,9 +108,9 @@ namespace SelvoTro.KanaPuddle.HighScore
                     fileStream.Read(Key, 0, 32);
                     fileStream.Read(IV, 0, 16);
 
-                    RijndaelManaged oRJN = new RijndaelManaged();
+                    RijndaelManaged rijndael = new RijndaelManaged();
                     using (CryptoStream cryptoStream = new CryptoStream(
-                               fileStream, oRJN.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
+                               fileStream, rijndael.CreateDecryptor(Key, IV), CryptoStreamMode.Read))
                     {
                         // On failure the old tables stay in place, because the field is only
                         // replaced after deserialization succeeds.
@@ -148,16 +148,16 @@ namespace SelvoTro.KanaPuddle.HighScore
                     // offset zero.
                     using (FileStream fileStream = File.Open(fileName, FileMode.Create, FileAccess.Write))
                     {
-                        RijndaelManaged oRJN = new RijndaelManaged();
+                        RijndaelManaged rijndael = new RijndaelManaged();
 
                         using (CryptoStream cryptoStream = new CryptoStream(
-                                   fileStream, oRJN.CreateEncryptor(), CryptoStreamMode.Write))
+                                   fileStream, rijndael.CreateEncryptor(), CryptoStreamMode.Write))
                         {
                             // The key and IV are written straight to the file stream, ahead of any
                             // ciphertext, so they stay in plain text at the start, where
                             // LoadHighScore reads them.
-                            fileStream.Write(oRJN.Key, 0, oRJN.Key.Length);
-                            fileStream.Write(oRJN.IV, 0, oRJN.IV.Length);
+                            fileStream.Write(rijndael.Key, 0, rijndael.Key.Length);
+                            fileStream.Write(rijndael.IV, 0, rijndael.IV.Length);
 
                             WriteHighScore(cryptoStream, highScoreTables);
 

@@ -18,10 +18,10 @@ namespace SelvoTro.KanaPuddle.RainDrops
 
         bool IsInitialized { get; }
         /// <summary>
-        /// Resources are obtained through resourcesProvider, and IsInitialized reports whether this
-        /// has run.
+        /// Resources are obtained through resourcesRequester, and IsInitialized reports whether
+        /// this has run.
         /// </summary>
-        void Initialize(KanaPuddleConfigurationSection generalConfiguration, RainDropResourcesRequester resourcesProvider);
+        void Initialize(KanaPuddleConfigurationSection generalConfiguration, RainDropResourcesRequester resourcesRequester);
         string ConfigSectionName { get; }
         ConfigurationSection NewDefaultConfiguration();
 

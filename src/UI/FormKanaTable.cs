@@ -295,7 +295,7 @@ namespace SelvoTro.KanaPuddle.UI
             MinimizeBox = false;
             Name = "FormKanaTable";
             ShowInTaskbar = false;
-            Load += new EventHandler(FormListOfKana_Load);
+            Load += new EventHandler(FormKanaTable_Load);
             FormClosed += new FormClosedEventHandler(FormKanaTable_FormClosed);
             tabControlKana.ResumeLayout(false);
             tabPageHiragana.ResumeLayout(false);
@@ -355,7 +355,7 @@ namespace SelvoTro.KanaPuddle.UI
         /// Load runs once, before the form is first shown, so the presenter fills the grids here
         /// and not in the constructor.
         /// </summary>
-        private void FormListOfKana_Load(object sender, EventArgs e)
+        private void FormKanaTable_Load(object sender, EventArgs e)
         {
             presenter.OnViewLoad();
         }

@@ -138,11 +138,11 @@ namespace SelvoTro.KanaPuddle.UI
 
             if (allRainDrops != null)
             {
-                Dictionary<string, IRainDrop> triageList = new Dictionary<string, IRainDrop>();
+                Dictionary<string, IRainDrop> rainDropsByName = new Dictionary<string, IRainDrop>();
 
                 foreach (IRainDrop rainDrop in allRainDrops)
                 {
-                    if (triageList.ContainsKey(rainDrop.About.Name))
+                    if (rainDropsByName.ContainsKey(rainDrop.About.Name))
                     {
                         warnings.Add(new KanaPuddleException(string.Format("A Rain Drop with the same name has been already loaded. Rain Drop name: '{0}'.", rainDrop.About.Name)));
                     }
@@ -153,7 +153,7 @@ namespace SelvoTro.KanaPuddle.UI
                             rainDrop.Initialize(generalConfig, ProvideResources);
                             // Added only after Initialize succeeds, so a failed game never reaches
                             // the menu or the ordering step.
-                            triageList.Add(rainDrop.About.Name, rainDrop);
+                            rainDropsByName.Add(rainDrop.About.Name, rainDrop);
                         }
                         catch (KanaPuddleException ex)
                         {
@@ -168,15 +168,15 @@ namespace SelvoTro.KanaPuddle.UI
 
                 foreach (StringValueConfigurationElement valueConfigElement in generalConfig.RainDropsOrder)
                 {
-                    if (triageList.ContainsKey(valueConfigElement.Value))
+                    if (rainDropsByName.ContainsKey(valueConfigElement.Value))
                     {
-                        rainDrops.Add(triageList[valueConfigElement.Value]);
+                        rainDrops.Add(rainDropsByName[valueConfigElement.Value]);
                         // Removed so the AddRange below does not add it a second time.
-                        triageList.Remove(valueConfigElement.Value);
+                        rainDropsByName.Remove(valueConfigElement.Value);
                     }
                 }
 
-                rainDrops.AddRange(triageList.Values);
+                rainDrops.AddRange(rainDropsByName.Values);
             }
         }
 
@@ -676,10 +676,10 @@ namespace SelvoTro.KanaPuddle.UI
 
                     // A new controller is created for each opening, so this subscription belongs
                     // only to that controller.
-                    OptionsController optionsVirwController = view.CreateOptionsGUI(config, views.ToArray());
-                    optionsVirwController.OptionsSaved += optionsVirwController_OptionsSaved;
-                    optionsVirwController.SelectedPage = selectedView;
-                    optionsVirwController.ShowView(true);
+                    OptionsController optionsController = view.CreateOptionsGUI(config, views.ToArray());
+                    optionsController.OptionsSaved += optionsController_OptionsSaved;
+                    optionsController.SelectedPage = selectedView;
+                    optionsController.ShowView(true);
                 }
             }
             catch(Exception ex)
@@ -688,7 +688,7 @@ namespace SelvoTro.KanaPuddle.UI
             }
         }
 
-        private void optionsVirwController_OptionsSaved(object sender, OptionsController.OptionsSavedEventArgs e)
+        private void optionsController_OptionsSaved(object sender, OptionsController.OptionsSavedEventArgs e)
         {
             try
             {

@@ -42,7 +42,7 @@ namespace SelvoTro.KanaPuddle.UI
 			foreach (IOptionsPageUIController optionsUI in this.optionsUIs)
 			{
 				// Any page reporting a change turns Apply back on; SaveChanges turns it off again.
-				optionsUI.DataChanged += new DataChangedHandler(Viewer_DataChanged);
+				optionsUI.DataChanged += new DataChangedHandler(optionsUI_DataChanged);
 			}
 
 			this.view.TocItems = this.optionsUIs;
@@ -82,7 +82,7 @@ namespace SelvoTro.KanaPuddle.UI
 			}
 		}
 
-		void Viewer_DataChanged(object sender, DataChangedEventArgs e)
+		void optionsUI_DataChanged(object sender, DataChangedEventArgs e)
 		{
 			view.ButtonApplyEnabled = true;
 		}

@@ -299,9 +299,9 @@ namespace SelvoTro.KanaPuddle.UIControls
 
         private int CompareStoneByUnicodeCode(Control stone1, Control stone2)
         {
-            int rOnId1 = ((Kana)stone1.Tag).Id;
-            int rOnId2 = ((Kana)stone2.Tag).Id;
-            return rOnId1.CompareTo(rOnId2);
+            int kanaId1 = ((Kana)stone1.Tag).Id;
+            int kanaId2 = ((Kana)stone2.Tag).Id;
+            return kanaId1.CompareTo(kanaId2);
         }
 
         private int CompareStoneByNormalOrder(Control stone1, Control stone2)

@@ -34,7 +34,7 @@ namespace SelvoTro.KanaPuddle.Tests
             get { return new RainDropInformation("Thrower", new Version(1, 0), "1.0", "", ""); }
         }
 
-        public void Initialize(KanaPuddleConfigurationSection generalConfiguration, RainDropResourcesRequester resourcesProvider)
+        public void Initialize(KanaPuddleConfigurationSection generalConfiguration, RainDropResourcesRequester resourcesRequester)
         {
             throw new InvalidOperationException("broken");
         }
